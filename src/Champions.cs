@@ -9,6 +9,27 @@ public partial class Champions : MonoBehaviour
     public string[] championsID;
 
     /// <summary>
+    /// Filled in by Unity through serialization, not by this class.
+    /// </summary>
+    public ChampionDatabase[] championDatabase;
+
+    /// <summary>
+    /// The database entry whose name is GetChampionName(id); null when there is none.
+    /// </summary>
+    public ChampionDatabase GetChampionDatabase(string id)
+    {
+        string name = GetChampionName(id);
+        foreach (ChampionDatabase champion in championDatabase)
+        {
+            if (champion.championName == name)
+            {
+                return champion;
+            }
+        }
+        return null;
+    }
+
+    /// <summary>
     /// Matching is exact and ordinal, so "1" or " 01" falls through to "Unknow". Codes are not
     /// contiguous (23, 24 and 26 to 34, among others, are absent), so a range check cannot stand in
     /// for this switch. A null argument matches no case and also returns "Unknow".

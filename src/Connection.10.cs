@@ -13,13 +13,13 @@ public partial class Connection : MonoBehaviour {
     /// rather than a parameter.
     /// </summary>
     private string apiKey = "YOUR_API_KEY";
-    private string playersUrl = "https://api.developer.battlerite.com/shards/global/players";
-    private string teamsUrl = "https://api.developer.battlerite.com/shards/global/teams";
+    public string playersUrl = "https://api.developer.battlerite.com/shards/global/players";
+    public string teamsUrl = "https://api.developer.battlerite.com/shards/global/teams";
     /// <summary>
     /// The player id is appended straight after the final "=". The query asks for the five newest
     /// matches, limited to the listed quick-match server types.
     /// </summary>
-    private string matchUrl = "https://api.developer.battlerite.com/shards/global/matches?sort=-createdAt&page[limit]=5&filter[serverType]=QUICK2V2,QUICK3v3&filter[playerIds]=";
+    public string matchUrl = "https://api.developer.battlerite.com/shards/global/matches?sort=-createdAt&page[limit]=5&filter[serverType]=QUICK2V2,QUICK3v3&filter[playerIds]=";
 
     /// <summary>
     /// Selects the History tab. Its button is disabled so it cannot be pressed again while active,

@@ -4,7 +4,6 @@ using UnityEngine.EventSystems;
 using System.Linq;
 using System;
 using UnityEngine.PlayerLoop;
-using Champions;
 
 
 
