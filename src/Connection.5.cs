@@ -151,6 +151,17 @@ public partial class Connection : MonoBehaviour {
     }
     #endregion
     /// <summary>
+    /// Redraws the player's panels from the already loaded jsonDataPlayer, as PlayerInfo does after
+    /// parsing it.
+    /// </summary>
+    IEnumerator ProfilePlayer() {
+        GetChampionStats ();
+        OrderChampionStats ();
+        GetPlayerInfo ();
+        yield break;
+    }
+
+    /// <summary>
     /// Rebuilds the whole competitive profile. Each list builder runs in its own try block, so a
     /// failure in one panel resets only that panel to the unranked defaults and clears its list.
     /// The later Count checks then treat that mode as having no team.
