@@ -22,6 +22,7 @@ public sealed class App : IDisposable
     public static readonly Color Inactive = new Color32(97, 169, 225, 255);
 
     readonly StatsApiServer server;
+    readonly string ownPrefs;
     public readonly Connection connection;
 
     public App(string prefs = null, bool serverUp = true)
@@ -33,7 +34,8 @@ public sealed class App : IDisposable
             server.Start();
         }
         FrameLoop.Reset();
-        PlayerPrefs.filePath = prefs ?? Path.GetTempFileName();
+        ownPrefs = prefs == null ? Path.GetTempFileName() : null;
+        PlayerPrefs.filePath = prefs ?? ownPrefs;
         LocalizationText.SetLanguage("EN");
         connection = Scene.Build("http://127.0.0.1:" + port);
         FrameLoop.RunUntilIdle();
@@ -48,7 +50,11 @@ public sealed class App : IDisposable
         return port;
     }
 
-    public void Dispose() => server?.Dispose();
+    public void Dispose()
+    {
+        server?.Dispose();
+        if (ownPrefs != null) File.Delete(ownPrefs);
+    }
 
     /// <summary>Runs the action as a scene button does, then frames until no coroutine waits.</summary>
     public App Do(Action<Connection> action)

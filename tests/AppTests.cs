@@ -24,6 +24,7 @@ public class AppTests
             app.Search("Alpha");
             Assert.Equal("Nv. 7", app.Text(app.Player, 0, 7).text);
         }
+        File.Delete(prefs);
     }
 
     [Fact]
