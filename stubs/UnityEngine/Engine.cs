@@ -107,6 +107,12 @@ namespace UnityEngine
         /// <summary>For the host: the key is down during the next frame.</summary>
         public static void Press(KeyCode key) => next.Add(key);
 
+        internal static void Reset()
+        {
+            held.Clear();
+            next.Clear();
+        }
+
         internal static void BeginFrame()
         {
             held = next;

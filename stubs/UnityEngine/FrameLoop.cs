@@ -43,8 +43,7 @@ namespace UnityEngine
             routines.Clear();
             destroys.Clear();
             time = deltaTime = 0;
-            Input.BeginFrame();
-            Input.BeginFrame();
+            Input.Reset();
             Application.quitRequested = false;
         }
 
@@ -119,7 +118,7 @@ namespace UnityEngine
             }
             foreach (Routine r in routines.ToArray())
             {
-                if (routines.Contains(r) && Ready(r) && !Advance(r)) routines.Remove(r);
+                if (Ready(r) && !Advance(r)) routines.Remove(r);
             }
             foreach (Object o in destroys.ToArray())
             {
