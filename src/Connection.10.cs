@@ -67,7 +67,7 @@ public partial class Connection : MonoBehaviour {
         tabs.GetChild(1).GetComponent<Button>().enabled = false;
         tabs.GetChild(2).GetComponent<Button>().enabled = true;
         tabs.GetChild(3).GetComponent<Button>().enabled = true;
-        pageTabs.GetChild(1).GetComponent<Button>().enabled = false;
+        pageTabs.GetChild(2).GetComponent<Button>().enabled = true;
 
         // The order of "General" and then the "StatsToGeneral" trigger is kept as written, so the
         // transition sees the flag already set.
@@ -227,7 +227,7 @@ public partial class Connection : MonoBehaviour {
 
         // Main page
         mainPage.transform.GetChild(2).GetChild(1).GetComponent<Button>().transform.GetChild(0).GetComponent<Text>().text = LocalizationText.GetText("Search");
-        mainPage.transform.GetChild(2).GetChild(0).GetComponent<InputField>().placeholder.GetComponent<Text>().text = LocalizationText.GetText("Name...");
+        SwitchSearchPlayer();
         mainPage.transform.GetChild(1).GetChild(0).GetComponent<Text>().text = LocalizationText.GetText("Players Online");
         mainPage.transform.GetChild(3).GetChild(0).GetComponent<Text>().text = LocalizationText.GetText("Champions");
 

@@ -47,10 +47,8 @@ public partial class Connection : MonoBehaviour {
                 string br = Encoding.UTF8.GetString (www.downloadHandler.data);
                 // Logs the whole response body on every successful request.
                 Debug.Log (br);
-                // An empty JSON array followed by a comma anywhere in the body is taken to mean
-                // the player has no matches. This is a raw substring test done before parsing, so
-                // any other empty array in the body triggers it too.
-                if (br.Contains(":[],")) {
+                // An empty "data" array means the player has no matches.
+                if (JsonMapper.ToObject (br)["data"].Count == 0) {
                     loading.SetActive(false);
                     erroBox.SetActive(true);
                     // The " - Match Info" suffix is not localized and tells this message apart

@@ -69,9 +69,9 @@ public partial class Connection : MonoBehaviour
             {
                 string texto = System.Text.Encoding.UTF8.GetString(www.downloadHandler.data);
                 Debug.Log(texto);
-                // A response whose data array is empty (the text contains ":[],") is treated as
-                // "player not found"; the page stays hidden and only the error box shows.
-                if (texto.Contains(":[],"))
+                // A response whose data array is empty is treated as "player not found"; the page
+                // stays hidden and only the error box shows.
+                if (JsonMapper.ToObject(texto)["data"].Count == 0)
                 {
                     loading.SetActive(false);
                     erroBox.SetActive(true);
@@ -94,7 +94,7 @@ public partial class Connection : MonoBehaviour
                     {
                         playerNameInput.text = jsonDataPlayer["data"][0]["id"].ToString();
                     }
-                    playerName = playerNameInput.text = jsonDataPlayer["data"][0]["attributes"]["name"].ToString();
+                    playerName = jsonDataPlayer["data"][0]["attributes"]["name"].ToString();
                     playerID = jsonDataPlayer["data"][0]["id"].ToString();
 
 

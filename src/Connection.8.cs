@@ -198,7 +198,7 @@ public partial class Connection : MonoBehaviour
             // lastChampName is set at the end of UpdateChampInfoStart.
             if (lastChampName.Length>0)
             {
-                if (lastChampName.Contains(championInfoList[i].championName))
+                if (lastChampName == championInfoList[i].championName)
                 {
                     o.transform.GetChild(0).gameObject.SetActive(true);
                 }
@@ -270,7 +270,7 @@ public partial class Connection : MonoBehaviour
 
             if (lastChampName.Length>0)
             {
-                if (lastChampName.Contains(championInfoList[i].championName))
+                if (lastChampName == championInfoList[i].championName)
                 {
                     o.transform.GetChild(0).gameObject.SetActive(true);
                 }
@@ -335,7 +335,7 @@ public partial class Connection : MonoBehaviour
 
             if (lastChampName.Length>0)
             {
-                if (lastChampName.Contains(championInfoList[i].championName))
+                if (lastChampName == championInfoList[i].championName)
                 {
                     o.transform.GetChild(0).gameObject.SetActive(true);
                 }
@@ -400,7 +400,7 @@ public partial class Connection : MonoBehaviour
 
             if (lastChampName.Length>0)
             {
-                if (lastChampName.Contains(championInfoList[i].championName))
+                if (lastChampName == championInfoList[i].championName)
                 {
                     o.transform.GetChild(0).gameObject.SetActive(true);
                 }
@@ -419,7 +419,7 @@ public partial class Connection : MonoBehaviour
 
     public void ChampionBattlerites()
     {
-        if (battleriteGameObjectList.Count>1)
+        if (battleriteGameObjectList.Count>0)
         {
             // The previous champion's cards are destroyed here, but the list itself is not
             // cleared, so it keeps references to the destroyed objects.

@@ -257,14 +257,14 @@ public partial class Connection : MonoBehaviour {
         if (mainPage.transform.GetChild(2).GetChild(2).GetComponent<Dropdown>().value == 0)
         //if it's name
         {
-            // The input text goes into the query string unencoded, and the dropdown index decides
+            // The input text goes into the query string escaped, and the dropdown index decides
             // whether it is sent as a name (0) or as an id filter.
-            URL = playersUrl + "?filter[playerNames]=" + playerNameInput.text;
+            URL = playersUrl + "?filter[playerNames]=" + Uri.EscapeDataString(playerNameInput.text);
         }
         else
         //if it's id
         {
-            URL = playersUrl + "?filter[playerIds]=" + playerNameInput.text;
+            URL = playersUrl + "?filter[playerIds]=" + Uri.EscapeDataString(playerNameInput.text);
         }
 
         playerPage.transform.GetChild(3).GetChild(1).GetComponent<Text>().color = new Color32(211, 253, 253, 255);

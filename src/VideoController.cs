@@ -74,17 +74,15 @@ public class VideoController : MonoBehaviour
     }
 
     /// <summary>
-    /// Length in whole seconds, truncated: 750 frames at 30 fps gives 25, and 745 frames gives
-    /// 24.83, stored as 24.
+    /// Length in seconds: 750 frames at 30 fps gives 25, and 745 frames gives 24.83.
     /// </summary>
-    public ulong Duration
+    public double Duration
     {
-        get { return (ulong)(video.frameCount / video.frameRate); }
+        get { return video.frameCount / video.frameRate; }
     }
 
     /// <summary>
-    /// Playback time divided by whole-second Duration, e.g. 12 s of a 24 s clip gives 0.5. With a
-    /// Duration of 0 the division gives infinity or NaN.
+    /// Playback time divided by Duration, e.g. 12 s of a 24 s clip gives 0.5.
     /// </summary>
     public double NTime
     {
@@ -95,8 +93,8 @@ public class VideoController : MonoBehaviour
     }
 
     /// <summary>
-    /// Exact clip length over the truncated Duration, e.g. 24.83 / 24 ≈ 1.03. The result is at
-    /// least 1 when Duration is above 0.
+    /// Clip length over Duration, the value NTime reaches at the clip's end: 1 when the clip's
+    /// length matches its frames.
     /// </summary>
     public double TotalDuration
     {
@@ -134,8 +132,8 @@ public class VideoController : MonoBehaviour
     // Use this for initialization
     void Start ()
     {
-        // Replaces any player assigned in the Inspector with this GameObject's VideoPlayer.
-        // Members used before Start run against the field's earlier value.
-        video = GetComponent<VideoPlayer>();
+        // Keeps the player assigned in the Inspector; without one, uses this GameObject's
+        // VideoPlayer.
+        if (video == null) video = GetComponent<VideoPlayer>();
     }
 }

@@ -212,6 +212,7 @@ public class PlayerTests
         Assert.Equal("StatsToGeneral", app.Hud.lastTrigger);
         Assert.True(app.Hud.GetBool("General"));
         Assert.Equal(App.Active, app.Text(p, 3, 1).color);
+        Assert.True(app.Button(p, 3, 2).enabled);
         Assert.Equal(0, app.At(p, 2, 0, 0, 0).childCount);
 
         app.Text(p, 0, 13).text = "";

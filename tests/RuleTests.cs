@@ -53,16 +53,23 @@ public class RuleTests
     }
 
     [Fact]
-    public void VideoDurationIsWholeSecondsAndTimesAreMeasuredAgainstIt()
+    public void VideoTimesAreMeasuredAgainstTheExactLengthOnTheAssignedPlayer()
     {
         VideoController controller = Make<VideoController>();
-        controller.video = controller.gameObject.AddComponent<VideoPlayer>();
+        VideoPlayer player = new GameObject().AddComponent<VideoPlayer>();
+        controller.video = player;
         controller.AddVideo(new VideoClip { length = 745 / 30.0, frameCount = 745, frameRate = 30 });
         controller.PlayVideo();
-        FrameLoop.Run(12);
+        FrameLoop.Run(24.5);
 
-        Assert.Equal(24UL, controller.Duration);
-        Assert.Equal(0.5, controller.NTime, 2);
-        Assert.Equal(745 / 30.0 / 24, controller.TotalDuration, 6);
+        Assert.Same(player, controller.video);
+        Assert.Equal(745 / 30.0, controller.Duration, 4);
+        Assert.Equal(24.5 / (745 / 30.0), controller.NTime, 3);
+        Assert.Equal(1, controller.TotalDuration, 4);
+
+        controller.AddVideo(new VideoClip { length = 0.5, frameCount = 15, frameRate = 30 });
+        controller.PlayVideo();
+        FrameLoop.Run(0.2);
+        Assert.Equal(0.4, controller.NTime, 3);
     }
 }

@@ -110,8 +110,7 @@ namespace StatsApi
             return Document(matches, named);
         }
 
-        /// <summary>Compact JSON, data first; "included" only when it holds something, since the
-        /// app reads ":[]," as an empty result.</summary>
+        /// <summary>Compact JSON, data first; "included" only when it holds something.</summary>
         static string Document(IEnumerable<JsonNode> items, List<JsonNode> included)
         {
             string Array(IEnumerable<JsonNode> nodes) => "[" + string.Join(",", nodes.Select(n => n.ToJsonString())) + "]";
