@@ -82,18 +82,18 @@ public partial class Connection : MonoBehaviour {
                     // content object decides where the card ends up.
                     GameObject historyPrefabInstance = Instantiate(historyPrefab, transform.position, transform.rotation);
                     historyPrefabInstance.transform.SetParent(playerPage.transform.GetChild(1).GetChild(3).GetChild(0).GetChild(0).GetChild(0));
-                    // TestTimeZone is expected to return a string with the year, month and day
+                    // FormatTimestamp is expected to return a string with the year, month and day
                     // separated by '-'. The split below depends on that order.
-                    string x = TestTimeZone(jsonMatchs["data"][i]["attributes"]["createdAt"].ToString());
+                    string matchDate = FormatTimestamp(jsonMatchs["data"][i]["attributes"]["createdAt"].ToString());
 
                     // langInt 0 shows month/day/year and any other value shows day/month/year. For
                     // example, "2019-03-07" becomes "03/07/2019" or "07/03/2019". Index 2 takes
                     // everything after the second '-', so any trailing text stays attached to the
                     // day.
                     if (langInt == 0) {
-                        historyPrefabInstance.transform.GetChild(3).GetComponent<Text>().text = x.Split('-')[1] + "/" + x.Split('-')[2] + "/" + x.Split('-')[0];
+                        historyPrefabInstance.transform.GetChild(3).GetComponent<Text>().text = matchDate.Split('-')[1] + "/" + matchDate.Split('-')[2] + "/" + matchDate.Split('-')[0];
                     } else {
-                        historyPrefabInstance.transform.GetChild(3).GetComponent<Text>().text = x.Split('-')[2] + "/" + x.Split('-')[1] + "/" + x.Split('-')[0];
+                        historyPrefabInstance.transform.GetChild(3).GetComponent<Text>().text = matchDate.Split('-')[2] + "/" + matchDate.Split('-')[1] + "/" + matchDate.Split('-')[0];
                     }
 
                     // The map name returned by ReturnMapName is used both as the sprite path under

@@ -102,7 +102,7 @@ public partial class Connection : MonoBehaviour {
     /// <summary>
     /// Same pattern as General, but leaves only "Tea" set.
     /// </summary>
-    private IEnumerator Teaml()
+    private IEnumerator Teams()
     {
         foreach (Transform child in playerPage.transform.GetChild(1).GetChild(3).GetChild(0).GetChild(0).GetChild(0))
         {

@@ -42,7 +42,7 @@ public partial class Connection: MonoBehaviour{
         playerPage.transform.GetChild(3).GetChild(1).GetComponent<Button>().enabled = false;
 
         hudAnimator.SetTrigger("PlayerTeams");
-        StartCoroutine(Teaml());
+        StartCoroutine(Teams());
         // The rows are built right away from the team lists as they stand when this is called,
         // without waiting for the coroutine to finish.
         TeamsPlayerView();

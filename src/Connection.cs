@@ -208,7 +208,7 @@ public partial class Connection : MonoBehaviour {
     /// and 16 for "-" and dropping index 19, so the input needs at least 20 characters or Remove
     /// throws. Example: "2018-03-05T14:22:10Z" becomes "2018-03-05-14-22-10".
     /// </summary>
-    public string TestTimeZone(string s)
+    public string FormatTimestamp(string s)
     {
     
         s = s.Remove(10, 1);
@@ -226,19 +226,19 @@ public partial class Connection : MonoBehaviour {
         // ParseExact throws FormatException when the rewritten string does not match the pattern
         // exactly, and no caller here catches it.
         DateTime conTime = DateTime.ParseExact(s, "yyyy-MM-dd-HH-mm-ss", CultureInfo.InvariantCulture);
-        string SAtime = conTime.ToString("s");
+        string sortableTime = conTime.ToString("s");
         //get local time
         conTime = DateTime.UtcNow;
         conTime = conTime.ToLocalTime();
         res = conTime.ToString("s");
-        SAtime = SAtime.Remove(10, 1);
-        SAtime = SAtime.Insert(10, "-");
+        sortableTime = sortableTime.Remove(10, 1);
+        sortableTime = sortableTime.Insert(10, "-");
 
         res = res.Remove(10, 1);
         res = res.Insert(10, "-");
-        // Starting from SAtime in "yyyy-MM-dd-HH:mm:ss" form, replacing index 13 and 16 gives the
-        // same all-dash layout the parse step accepted, e.g. "2018-03-05-14-22-10".
-        matchString = SAtime.Remove(13, 1);
+        // Starting from sortableTime in "yyyy-MM-dd-HH:mm:ss" form, replacing index 13 and 16
+        // gives the same all-dash layout the parse step accepted, e.g. "2018-03-05-14-22-10".
+        matchString = sortableTime.Remove(13, 1);
         matchString = matchString.Insert(13, "-");
         matchString = matchString.Remove(16, 1);
         matchString = matchString.Insert(16, "-");

@@ -47,9 +47,9 @@ public class RuleTests
     }
 
     [Fact]
-    public void TestTimeZoneRewritesTheTimestampWithDashes()
+    public void FormatTimestampRewritesTheTimestampWithDashes()
     {
-        Assert.Equal("2018-03-05-14-22-10", Make<Connection>().TestTimeZone("2018-03-05T14:22:10Z"));
+        Assert.Equal("2018-03-05-14-22-10", Make<Connection>().FormatTimestamp("2018-03-05T14:22:10Z"));
     }
 
     [Fact]
