@@ -34,7 +34,7 @@ public partial class Connection : MonoBehaviour
         // containing "color" carries rich-text tags whose characters are counted but never
         // displayed, so smaller factors are used for it. For example, 300 characters of plain text
         // give a height of 300 × 1.2 = 360.
-        if (!LocalizationText.GetText(championSelected.championSkills[z].skillName + " Desc").ToString().Contains("color"))
+        if (!LocalizationText.GetText(championSelected.championSkills[z].skillName + " Desc").Contains("color"))
         {
             championsPage.transform.GetChild(1).GetChild(0).GetChild(3).GetChild(1).GetChild(12).GetChild(0).GetChild(0).GetComponent<RectTransform>().sizeDelta = new Vector2(0.0f, championsPage.transform.GetChild(1).GetChild(0).GetChild(3).GetChild(1).GetChild(12).GetChild(0).GetChild(0).GetChild(0).GetComponent<Text>().text.Length * 1.2f);
         }
@@ -275,7 +275,7 @@ public partial class Connection : MonoBehaviour
         // This uses the same length-based height estimate as abilities, with a single reduced
         // factor for texts containing colour tags. For example, 200 characters give 180 with tags
         // and 240 without.
-        if (!LocalizationText.GetText(championSelected.championBuffs[z].buffName + "_Buff_Desc").ToString().Contains("color"))
+        if (!LocalizationText.GetText(championSelected.championBuffs[z].buffName + "_Buff_Desc").Contains("color"))
         {
             championsPage.transform.GetChild(1).GetChild(0).GetChild(3).GetChild(1).GetChild(12).GetChild(0).GetChild(0).GetComponent<RectTransform>().sizeDelta = new Vector2(0.0f, championsPage.transform.GetChild(1).GetChild(0).GetChild(3).GetChild(1).GetChild(12).GetChild(0).GetChild(0).GetChild(0).GetComponent<Text>().text.Length * 1.2f);
         }

@@ -104,8 +104,7 @@ public partial class Connection : MonoBehaviour {
     public void SwitchSeason() {
         loading.SetActive(true);
         string identifier = "?filter[playerIds]=" + jsonDataPlayer["data"][0]["id"];
-        string seasonUrl = "&filter[season]=" + totalSeasons;
-        seasonUrl = teamsUrl + identifier + "&filter[season]=" + (totalSeasons - playerPage.transform.GetChild(1).GetChild(4).GetChild(0).GetComponent<Dropdown>().value); 
+        string seasonUrl = teamsUrl + identifier + "&filter[season]=" + (totalSeasons - playerPage.transform.GetChild(1).GetChild(4).GetChild(0).GetComponent<Dropdown>().value); 
         StartCoroutine(PlayerTeamInfo(seasonUrl));
         if (playerPage.transform.GetChild(1).GetChild(4).GetChild(1).GetComponent<Button>().enabled) { ButtonPlayerGeneral(); }
     }

@@ -68,7 +68,7 @@ public partial class Connection : MonoBehaviour {
         // If no entry qualified, leagueList3v3[0] throws, and the catch shows the default avatar.
         // The default is also used when no sprite exists for that sprite ID.
         try {
-            playerPage.transform.GetChild (1).GetChild (1).GetChild (2).GetChild (2).GetComponent<Image> ().sprite = Resources.Load<Sprite> ("Avatars/" + leagueList3v3 [0].leagueSriteID.ToString ());
+            playerPage.transform.GetChild (1).GetChild (1).GetChild (2).GetChild (2).GetComponent<Image> ().sprite = Resources.Load<Sprite> ("Avatars/" + leagueList3v3 [0].leagueSriteID);
             if(playerPage.transform.GetChild (1).GetChild (1).GetChild (2).GetChild (2).GetComponent<Image> ().sprite==null){
                 playerPage.transform.GetChild (1).GetChild (1).GetChild (2).GetChild (2).GetComponent<Image> ().sprite = Resources.Load<Sprite> ("Avatars/120px-Quest_Avatars10");
             }

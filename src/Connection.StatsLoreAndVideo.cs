@@ -345,7 +345,7 @@ public partial class Connection : MonoBehaviour
         // The portrait is loaded from Resources by champion ID. Resources.Load returns null if no
         // sprite exists at that path, which leaves the Image without a sprite.
         playerPage.transform.GetChild(0).GetChild(12).GetComponent<Image>().sprite = Resources.Load<Sprite>("Champions/Portraits/" + championProfileMain[0].championID);
-        playerPage.transform.GetChild(0).GetChild(13).GetComponent<Text>().text = champions.GetChampionName("" + championProfileMain[0].championID);
+        playerPage.transform.GetChild(0).GetChild(13).GetComponent<Text>().text = champions.GetChampionName(championProfileMain[0].championID);
         playerPage.transform.GetChild(0).GetChild(15).GetComponent<Text>().text = championProfileMain[0].championWin + "/" + championProfileMain[0].championLoss;
         playerPage.transform.GetChild(0).GetChild(17).GetComponent<Text>().text = championProfileMain[0].championRateWin + "%";
         
@@ -400,12 +400,12 @@ public partial class Connection : MonoBehaviour
                 championProfile.GetComponent<Image>().color = new Color32(30, 44, 64, 255);
                 oddEven = 0;
             }
-            championProfile.name = champions.GetChampionName("" + championProfileListOrder[i].championID);
+            championProfile.name = champions.GetChampionName(championProfileListOrder[i].championID);
             championProfile.transform.GetChild(0).GetComponent<Image>().sprite = Resources.Load<Sprite>("Champions/Portraits/" + championProfileListOrder[i].championID);
 
             try
             {
-                championProfile.transform.GetChild(1).GetComponent<Text>().text = champions.GetChampionName("" + championProfileListOrder[i].championID);
+                championProfile.transform.GetChild(1).GetComponent<Text>().text = champions.GetChampionName(championProfileListOrder[i].championID);
             }
             catch 
             { }

@@ -81,7 +81,7 @@ public partial class Connection: MonoBehaviour{
                     try{
                         // The team avatar falls back to the default sprite both when the load
                         // returns null and when building the path or loading throws.
-                        teamStats.transform.GetChild(4).GetComponent<Image>().sprite = Resources.Load<Sprite>("Avatars/"+leagueList2v2List[tet-1].leagueSriteID.ToString());
+                        teamStats.transform.GetChild(4).GetComponent<Image>().sprite = Resources.Load<Sprite>("Avatars/"+leagueList2v2List[tet-1].leagueSriteID);
                         if(teamStats.transform.GetChild(4).GetComponent<Image>().sprite==null){teamStats.transform.GetChild(4).GetComponent<Image>().sprite=Resources.Load<Sprite>("Avatars/120px-Quest_Avatars10");}
                     } catch {
                         teamStats.transform.GetChild(4).GetComponent<Image>().sprite=Resources.Load<Sprite>("Avatars/120px-Quest_Avatars10");
@@ -224,7 +224,7 @@ public partial class Connection: MonoBehaviour{
                     teamStats.transform.GetChild(0).GetComponent<Text>().text = leagueList3v3List[tet-1].leagueWins.ToString()+"/"+leagueList3v3List[tet-1].leagueLoss.ToString();
                     teamStats.transform.GetChild(2).GetComponent<Text>().text = leagueList3v3List[tet-1].leagueRatewin.ToString()+"%";
                     try{
-                        teamStats.transform.GetChild(4).GetComponent<Image>().sprite = Resources.Load<Sprite>("Avatars/"+leagueList3v3List[tet-1].leagueSriteID.ToString());
+                        teamStats.transform.GetChild(4).GetComponent<Image>().sprite = Resources.Load<Sprite>("Avatars/"+leagueList3v3List[tet-1].leagueSriteID);
                         if(teamStats.transform.GetChild(4).GetComponent<Image>().sprite==null){teamStats.transform.GetChild(4).GetComponent<Image>().sprite=Resources.Load<Sprite>("Avatars/120px-Quest_Avatars10");}
                     } catch {
                         teamStats.transform.GetChild(4).GetComponent<Image>().sprite=Resources.Load<Sprite>("Avatars/120px-Quest_Avatars10");

@@ -221,21 +221,13 @@ public partial class Connection : MonoBehaviour {
         s = s.Insert(16, "-");
         s = s.Remove(19, 1);
         
-        string res;
         string matchString;
         // ParseExact throws FormatException when the rewritten string does not match the pattern
         // exactly, and no caller here catches it.
         DateTime conTime = DateTime.ParseExact(s, "yyyy-MM-dd-HH-mm-ss", CultureInfo.InvariantCulture);
         string sortableTime = conTime.ToString("s");
-        //get local time
-        conTime = DateTime.UtcNow;
-        conTime = conTime.ToLocalTime();
-        res = conTime.ToString("s");
         sortableTime = sortableTime.Remove(10, 1);
         sortableTime = sortableTime.Insert(10, "-");
-
-        res = res.Remove(10, 1);
-        res = res.Insert(10, "-");
         // Starting from sortableTime in "yyyy-MM-dd-HH:mm:ss" form, replacing index 13 and 16
         // gives the same all-dash layout the parse step accepted, e.g. "2018-03-05-14-22-10".
         matchString = sortableTime.Remove(13, 1);

@@ -100,7 +100,7 @@ public class VideoController : MonoBehaviour
     {
         get
         {
-            return video.clip.length / (double)Duration;
+            return video.clip.length / Duration;
         }
     }
 
