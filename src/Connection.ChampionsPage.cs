@@ -10,7 +10,7 @@ public partial class Connection : MonoBehaviour
     void UpdateChampInfoStart()
     {
         // All highlight markers are cleared first, so that only the entry at index 0 is marked
-        // after line 29.
+        // below.
         for (int i = 0; i < championInfoList.Count; i++)
         {
             championInfoGameobjectList[i].transform.GetChild(0).gameObject.SetActive(false);

@@ -51,7 +51,7 @@ public partial class Connection : MonoBehaviour {
                 if (JsonMapper.ToObject (br)["data"].Count == 0) {
                     loading.SetActive(false);
                     erroBox.SetActive(true);
-                    // The " - Match Info" suffix is not localized and tells this message apart
+                    // The "- Match Info" suffix is not localized and tells this message apart
                     // from the other "Player not found" messages.
                     erroBox.transform.GetChild (1).GetComponent<Text> ().text = LocalizationText.GetText("Player not found") + "- Match Info";
                 }else {
@@ -87,9 +87,8 @@ public partial class Connection : MonoBehaviour {
                     string matchDate = FormatTimestamp(jsonMatchs["data"][i]["attributes"]["createdAt"].ToString());
 
                     // langInt 0 shows month/day/year and any other value shows day/month/year. For
-                    // example, "2019-03-07" becomes "03/07/2019" or "07/03/2019". Index 2 takes
-                    // everything after the second '-', so any trailing text stays attached to the
-                    // day.
+                    // example, "2019-03-07-14-22-10" becomes "03/07/2019" or "07/03/2019". The time
+                    // parts after the day are not shown.
                     if (langInt == 0) {
                         historyPrefabInstance.transform.GetChild(3).GetComponent<Text>().text = matchDate.Split('-')[1] + "/" + matchDate.Split('-')[2] + "/" + matchDate.Split('-')[0];
                     } else {

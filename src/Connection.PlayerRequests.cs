@@ -139,7 +139,7 @@ public partial class Connection : MonoBehaviour
                     playerPage.transform.GetChild(0).GetChild(6).GetComponent<Text>().text = LocalizationText.GetText(titles.ReturnTitle(int.Parse(jsonDataPlayer["data"][0]["attributes"]["stats"]["title"].ToString())));
                     
                     // Longer titles get a smaller font. Titles over 30 characters are also moved
-                    // down to y 476, presumably to leave room for wrapping.
+                    // down to y 476.
                     if(playerPage.transform.GetChild(0).GetChild(6).GetComponent<Text>().text.Length > 30)
                     {
                         playerPage.transform.GetChild(0).GetChild(6).GetComponent<Text>().fontSize = 20;

@@ -9,8 +9,7 @@ using System.Collections;
 public partial class Connection : MonoBehaviour {
 
     /// <summary>
-    /// Requests built on these endpoints presumably send this key; it is kept as a private field
-    /// rather than a parameter.
+    /// Sent as the Authorization header of every request to these endpoints.
     /// </summary>
     private string apiKey = "YOUR_API_KEY";
     public string playersUrl = "https://api.developer.battlerite.com/shards/global/players";
@@ -378,7 +377,7 @@ public partial class Connection : MonoBehaviour {
         public bool playerIN;
         public bool enemyOne;
         /// <summary>
-        /// Kept as a string rather than a bool, as given.
+        /// Kept as the string the service sends, "true" or "false", rather than a bool.
         /// </summary>
         public string won;
         public List<Participants> participantsIDs = new List<Participants>();
