@@ -48,7 +48,8 @@ public partial class Connection : MonoBehaviour {
                 // Logs the whole response body on every successful request.
                 Debug.Log (br);
                 // An empty "data" array means the player has no matches.
-                if (JsonMapper.ToObject (br)["data"].Count == 0) {
+                JsonData matches = JsonMapper.ToObject (br);
+                if (matches["data"].Count == 0) {
                     loading.SetActive(false);
                     erroBox.SetActive(true);
                     // The "- Match Info" suffix is not localized and tells this message apart
@@ -59,7 +60,7 @@ public partial class Connection : MonoBehaviour {
                 // The structure follows the JSON:API shape: "data" holds the matches and
                 // "included" holds the rosters, participants and rounds for all of them in one
                 // flat array.
-                jsonMatchs = JsonMapper.ToObject (br);
+                jsonMatchs = matches;
                 // Cleared so that matchinfo[i] lines up with data[i]. Every later access uses the
                 // same index i for both.
                 matchinfo.Clear();

@@ -71,7 +71,8 @@ public partial class Connection : MonoBehaviour
                 Debug.Log(texto);
                 // A response whose data array is empty is treated as "player not found"; the page
                 // stays hidden and only the error box shows.
-                if (JsonMapper.ToObject(texto)["data"].Count == 0)
+                JsonData players = JsonMapper.ToObject(texto);
+                if (players["data"].Count == 0)
                 {
                     loading.SetActive(false);
                     erroBox.SetActive(true);
@@ -81,7 +82,7 @@ public partial class Connection : MonoBehaviour
                 {
                     // Everything below reads data[0]. Only the first matching player is used, even
                     // when the response holds more than one.
-                    jsonDataPlayer = JsonMapper.ToObject(texto);
+                    jsonDataPlayer = players;
                     
                     playerPage.SetActive(true);
                     mainPage.SetActive(false);
